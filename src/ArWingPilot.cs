@@ -1,0 +1,98 @@
+[System.Serializable]
+public class ArWingPilot : UnityEngine.MonoBehaviour
+{
+	private bool playMode;
+
+	private bool choice;
+
+	private bool endGame;
+
+	private string lover;
+
+	public ArWingPilot()
+	{
+		playMode = true;
+		lover = string.Empty;
+	}
+
+	public virtual void OnGUI()
+	{
+		UnityEngine.GUI.Box(new UnityEngine.Rect(0f, 0f, 640f, 25f), "FE4 THREAD DATING SIM Only. 8D");
+		UnityEngine.GUI.Box(new UnityEngine.Rect(0f, 30f, 640f, 350f), "Ar-Wing Pilot");
+		if (playMode)
+		{
+			if (!choice)
+			{
+				UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 60f, 600f, 380f), "Your luck will now determine who you are going to date :");
+				if (UnityEngine.GUI.Button(new UnityEngine.Rect(30f, 90f, 128f, 30f), "Start"))
+				{
+					lover = PilotCalc();
+				}
+			}
+			else if (choice)
+			{
+				UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 60f, 600f, 380f), Boo.Lang.Runtime.RuntimeServices.op_Addition(lover, " just confessed to you!"));
+				if (UnityEngine.GUI.Button(new UnityEngine.Rect(30f, 90f, 128f, 30f), "Accept"))
+				{
+					EndGame();
+				}
+				if (UnityEngine.GUI.Button(new UnityEngine.Rect(30f, 130f, 128f, 30f), "Retry"))
+				{
+					lover = PilotCalc();
+				}
+				if (UnityEngine.GUI.Button(new UnityEngine.Rect(30f, 170f, 128f, 30f), "Give up"))
+				{
+					// This value picks the give-up ending below, so no result of PilotCalc should
+					// ever be this string.
+					lover = "nobody";
+					EndGame();
+				}
+			}
+		}
+		else if (endGame)
+		{
+			// The name must match one of the strings returned by PilotCalc exactly, or this ending
+			// is never shown.
+			if (lover == "gIO" || lover == "Kintenbo")
+			{
+				UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 60f, 600f, 380f), Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("Congratulations! You and ", lover), " are now together. What the hell were you thinking!\n\nThe End"));
+			}
+			else if (lover == "nobody")
+			{
+				UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 60f, 600f, 380f), "Congratulations! Things are probably better this way!\n\nThe End");
+			}
+			else
+			{
+				UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 60f, 600f, 380f), Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("Congratulations! You and ", lover), " are now together.\n\nThe End"));
+			}
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(30f, 170f, 128f, 30f), "Replay"))
+			{
+				UnityEngine.Application.LoadLevel("Main");
+			}
+		}
+	}
+
+	public virtual string PilotCalc()
+	{
+		int num = 0;
+		string result = null;
+		// Two independent draws in 0..1000 are averaged with integer division, so the result stays
+		// in 0..1000 and clusters near 500 (a triangular spread), e.g. 1000 + 999 gives 999 / 2 =
+		// 999.
+		num = (UnityEngine.Random.Range(0, 1001) + UnityEngine.Random.Range(0, 1001)) / 2;
+		// The thresholds are checked from the top down; the bands 5..100 up to 801..900 each cover
+		// 100 values, above 900 is the last band, and 0 through 4 each map to one name, which the
+		// averaged roll makes rare.
+		result = ((num <= 900) ? ((num <= 800) ? ((num <= 700) ? ((num <= 600) ? ((num <= 500) ? ((num <= 400) ? ((num <= 300) ? ((num <= 200) ? ((num <= 100) ? ((num <= 4) ? ((num <= 3) ? ((num <= 2) ? ((num <= 1) ? ((num <= 0) ? "Fia" : "Freohr Datia") : "Soluna") : "Hatari") : "6669") : "Musashi") : "Dio") : "Kintenbo") : "TheEnd") : "Sirius") : "gIO") : "Lux Aeterna") : "Ninji") : "Marthur") : "Pride");
+		// Setting this switches OnGUI to the confirmation screen on the next repaint; a retry
+		// calls this again and just replaces the name.
+		choice = true;
+		return result;
+	}
+
+	public virtual void EndGame()
+	{
+		endGame = true;
+		playMode = false;
+	}
+}

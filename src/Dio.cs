@@ -1,0 +1,139 @@
+[System.Serializable]
+public class Dio : UnityEngine.MonoBehaviour
+{
+	public UnityEngine.GUIStyle reiStyle;
+
+	private bool playMode;
+
+	private bool endGame;
+
+	public string[] dioList;
+
+	public int[] dioHP;
+
+	private int dioI;
+
+	private int dioDamage;
+
+	private string dioString;
+
+	private bool dioActive;
+
+	private float dioTime;
+
+	private bool dioWin;
+
+	public int index;
+
+	private int battleMode;
+
+	public Dio()
+	{
+		playMode = true;
+		dioActive = true;
+	}
+
+	public virtual void Update()
+	{
+		if (battleMode == 1 && dioActive)
+		{
+			// The charge bar grows by one character per frame and wraps to empty after 51, so
+			// timing the press decides the hit.
+			dioI++;
+			dioString = Boo.Lang.Runtime.RuntimeServices.op_Addition(dioString, "I");
+			if (dioI > 50)
+			{
+				dioI = 0;
+				dioString = string.Empty;
+			}
+		}
+		// The round ends 60 seconds after the Next press that set dioTime.
+		if (battleMode == 1 && !(UnityEngine.Time.time - dioTime <= 60f))
+		{
+			EndGame();
+		}
+	}
+
+	public virtual void OnGUI()
+	{
+		UnityEngine.GUI.Box(new UnityEngine.Rect(0f, 0f, 640f, 25f), "FE4 THREAD DATING SIM Only. 8D");
+		UnityEngine.GUI.Box(new UnityEngine.Rect(0f, 30f, 640f, 350f), "Dio");
+		if (playMode)
+		{
+			if (battleMode == 0)
+			{
+				UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 60f, 600f, 380f), "You are Dio. Inject cocaine into as many people as possible.");
+				if (UnityEngine.GUI.Button(new UnityEngine.Rect(30f, 90f, 128f, 30f), "Next"))
+				{
+					dioTime = UnityEngine.Time.time;
+					battleMode++;
+				}
+			}
+			else if (battleMode == 1)
+			{
+				UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 140f, 600f, 380f), Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(dioList[index], " - "), (object)dioDamage), "/"), (object)dioHP[index]), reiStyle);
+				if (UnityEngine.GUI.Button(new UnityEngine.Rect(239f, 90f, 162f, 30f), dioString) && dioActive)
+				{
+					StartCoroutine_Auto(DioCheck());
+				}
+			}
+		}
+		else if (endGame)
+		{
+			if (dioWin)
+			{
+				UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 60f, 600f, 380f), "Congratulations! You drugged everyone! God knows what will happen to them...\n\nThe End");
+			}
+			else if (index == 0)
+			{
+				UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 60f, 600f, 380f), "Nothing to see here...\n\nThe End");
+			}
+			else
+			{
+				UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 60f, 600f, 380f), Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("Oh no! The moderators are here! You must escape and leave your ", (object)index), " poor victim(s) there!\n\nThe End"));
+			}
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(30f, 170f, 128f, 30f), "Replay"))
+			{
+				UnityEngine.Application.LoadLevel("Main");
+			}
+		}
+	}
+
+	public virtual System.Collections.IEnumerator DioCheck()
+	{
+		// This blocks further presses until the 0.32 s pause ends, so one charge can only land
+		// once.
+		dioActive = false;
+		// Damage is twice the charge, e.g. a charge of 30 adds 60; it is capped at the target's HP
+		// so an exact match marks it as finished.
+		dioDamage += dioI * 2;
+		if (dioDamage > dioHP[index])
+		{
+			dioDamage = dioHP[index];
+		}
+		// The win is tied to index 19, so dioList and dioHP need at least 20 entries; EndGame runs
+		// before the pause, so the final screen appears right away.
+		if (index == 19 && dioDamage == dioHP[index])
+		{
+			EndGame();
+			dioWin = true;
+		}
+		yield return new UnityEngine.WaitForSeconds(0.32f);
+		// The next target is only picked after the pause, so a finished target shows full damage
+		// for a moment first.
+		if (dioDamage == dioHP[index])
+		{
+			index++;
+			dioDamage = 0;
+		}
+		dioI = 0;
+		dioString = string.Empty;
+		dioActive = true;
+	}
+
+	public virtual void EndGame()
+	{
+		endGame = true;
+		playMode = false;
+	}
+}
