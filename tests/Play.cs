@@ -14,9 +14,18 @@ public class Play
 	public readonly Engine Engine;
 	public readonly StringWriter Output = new StringWriter();
 
-	public Play(string scene, params int[] draws)
+	public Play(string scene, params int[] draws) : this(scene, draws.Length > 0 ? new Draws(draws) : null)
 	{
-		Engine = new Engine(Output, draws.Length > 0 ? new Draws(draws) : null);
+	}
+
+	/// <summary>Plays with luck that the pick decides from each draw's min and max (max left out).</summary>
+	public Play(string scene, Func<int, int, int> pick) : this(scene, new Draws(pick))
+	{
+	}
+
+	private Play(string scene, Draws draws)
+	{
+		Engine = new Engine(Output, draws);
 		Engine.Load(scene);
 		Engine.Frame();
 	}
@@ -29,6 +38,28 @@ public class Play
 		.Where(line => line.StartsWith("[")).Select(line => line.Substring(line.IndexOf("] ") + 2)).ToList();
 
 	public bool Has(string button) => Buttons.Contains(button);
+
+	public string Label(int number) => Buttons[number - 1];
+
+	public Play Press(int number)
+	{
+		return Command(number.ToString());
+	}
+
+	/// <summary>Lets frames pass until button N newly shows the label, then clicks it, or the button to press.</summary>
+	public Play PressWhen(int number, string label, int press = 0, double seconds = 10)
+	{
+		string before = null;
+		for (int i = 0; i < seconds * 60; i++)
+		{
+			string now = Buttons.Count >= number ? Label(number) : null;
+			if (now == label && before != null && before != label)
+				return Press(press > 0 ? press : number);
+			before = now;
+			Engine.Command("");
+		}
+		throw new Xunit.Sdk.XunitException("button " + number + " never showed " + label);
+	}
 
 	public Play Click(string button, int nth = 1)
 	{
@@ -76,20 +107,26 @@ public class Play
 	}
 }
 
-/// <summary>Hands out the given draws first, then random ones.</summary>
+/// <summary>Hands out the given draws first, then the pick's, or random ones.</summary>
 public class Draws : Random
 {
-	private readonly Queue<int> draws;
+	private readonly Queue<int> draws = new Queue<int>();
+	private readonly Func<int, int, int> pick;
 
 	public Draws(params int[] draws)
 	{
 		this.draws = new Queue<int>(draws);
 	}
 
+	public Draws(Func<int, int, int> pick)
+	{
+		this.pick = pick;
+	}
+
 	public override int Next(int minValue, int maxValue)
 	{
 		if (draws.Count == 0)
-			return base.Next(minValue, maxValue);
+			return pick == null ? base.Next(minValue, maxValue) : pick(minValue, maxValue);
 		int draw = draws.Dequeue();
 		Assert.InRange(draw, minValue, Math.Max(minValue, maxValue - 1));
 		return draw;
