@@ -63,7 +63,7 @@ namespace UnityEngine
 		/// <summary>Prints a line naming the clip in place of playing it.</summary>
 		public void Play()
 		{
-			Engine.Current.Print("(sound: " + (clip == null ? "none" : clip.name) + (loop ? ", looping)" : ")"));
+			Engine.Current.Print("(sound: " + (clip == null ? "none" : clip.name) + ")");
 		}
 
 		public void Stop()

@@ -32,6 +32,9 @@ public class Play
 
 	public string Screen => Engine.Screen;
 
+	/// <summary>Every screen printed after a command, in order.</summary>
+	public readonly System.Text.StringBuilder Seen = new System.Text.StringBuilder();
+
 	public T Script<T>() => (T)(object)Engine.Script;
 
 	public List<string> Buttons => Screen.Split(Environment.NewLine)
@@ -93,6 +96,7 @@ public class Play
 	private Play Command(string line)
 	{
 		Assert.True(Engine.Command(line), line + " on\n" + Screen);
+		Seen.AppendLine(Screen);
 		return this;
 	}
 
