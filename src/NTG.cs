@@ -210,7 +210,7 @@ public class NTG : MonoBehaviour {
 			}
 			
 			else if (mode == 1) {
-				GUI.Label(new Rect(20, 60, 600, 380), monthArray[month] + " " + year + " - Money : " + money + "G\n\n- STATS -\nSilliness : " + silliness + "\nStrength : " + strength + "\nIntelligence : " + intelligence + "\nConstitution : " + constitution + "\nTemperament : " + temperament + "\nInnocence : " + innocence + "\nSin : " + sin + "\nStress : " + stress);
+				GUI.Label(new Rect(20, 60, 600, 380), monthArray[month % 12] + " " + year + " - Money : " + money + "G\n\n- STATS -\nSilliness : " + silliness + "\nStrength : " + strength + "\nIntelligence : " + intelligence + "\nConstitution : " + constitution + "\nTemperament : " + temperament + "\nInnocence : " + innocence + "\nSin : " + sin + "\nStress : " + stress);
 			
 				GUI.Label(new Rect(370, 60, 600, 380), "Work                         School");
 			
