@@ -108,7 +108,7 @@ namespace UnityEngine
 
 		public static void Box(Rect position, string text)
 		{
-			Engine.Current.Draw("== " + text + " ==");
+			Engine.Current.Draw(string.IsNullOrEmpty(text) ? text : "== " + text + " ==");
 		}
 
 		public static void Label(Rect position, string text)

@@ -18,16 +18,16 @@ public class MinigameTests
 		Assert.Contains(title, new Play("Main").Click(button).Screen);
 	}
 
-	private static (int damage, int life) DioTarget(Play play)
+	internal static (int damage, int life) DioTarget(Play play)
 	{
 		Match target = Regex.Match(play.Screen, @" - (\d+)/(\d+)");
 		return (int.Parse(target.Groups[1].Value), int.Parse(target.Groups[2].Value));
 	}
 
-	[Fact]
-	public void DioDrugsAllTwentyWithinTheRound()
+	/// <summary>Plays a round from Next: each press waits for the charge that finishes the target.</summary>
+	internal static Play DioRound(Play play)
 	{
-		Play play = new Play("Dio").Click("Next");
+		play.Click("Next");
 		while (!play.Screen.Contains("The End") && play.Engine.Now < 70)
 		{
 			(int damage, int life) = DioTarget(play);
@@ -36,6 +36,13 @@ public class MinigameTests
 			else
 				play.Frame();
 		}
+		return play;
+	}
+
+	[Fact]
+	public void DioDrugsAllTwentyWithinTheRound()
+	{
+		Play play = DioRound(new Play("Dio"));
 
 		Assert.Contains("You drugged everyone!", play.Screen);
 		Assert.True(play.Engine.Now < 60);
@@ -86,18 +93,18 @@ public class MinigameTests
 	private static readonly string[] FiaLovers = { "Corvo", "Pellan", "Tesk", "Ombrel", "Vandy", "Quillo", "Rookby", "Dunmore", "Faylen" };
 
 	/// <summary>Luck where every cell shows a face each cycle after the shortest delay, the faces taking turns among the lovers.</summary>
-	private static Func<int, int, int> FiaTurns()
+	internal static Func<int, int, int> FiaTurns()
 	{
 		int face = 0;
 		return (min, max) => max == 10 && min == 0 ? face++ % 9 + 1 : min;
 	}
 
-	[Fact]
-	public void FiaListsEachLoverClickedEightTimes()
+	/// <summary>From Next, clicks every lover's face as it comes until the round ends; the ending lists those clicked eight times, in the order given.</summary>
+	internal static string FiaRound(Play play, string[] lovers)
 	{
-		Play play = new Play("Fia", FiaTurns()).Click("Next");
+		play.Click("Next");
 		double start = play.Engine.Now;
-		Dictionary<string, int> clicks = FiaLovers.ToDictionary(name => name, name => 0);
+		Dictionary<string, int> clicks = lovers.ToDictionary(name => name, name => 0);
 		while (play.Engine.Now - start < 59)
 		{
 			string face = play.Buttons.FirstOrDefault(clicks.ContainsKey);
@@ -110,10 +117,17 @@ public class MinigameTests
 			}
 		}
 		play.Wait(2);
+		string[] counted = lovers.Where(name => clicks[name] >= 8).ToArray();
+		Assert.NotEmpty(counted);
+		return "You now have " + counted.Length + " lover(s):\n" + string.Concat(counted.Select(name => name + "    "));
+	}
 
-		string[] lovers = FiaLovers.Where(name => clicks[name] >= 8).ToArray();
-		Assert.NotEmpty(lovers);
-		Assert.Contains("You now have " + lovers.Length + " lover(s):\n" + string.Concat(lovers.Select(name => name + "    ")), play.Screen);
+	[Fact]
+	public void FiaListsEachLoverClickedEightTimes()
+	{
+		Play play = new Play("Fia", FiaTurns());
+
+		Assert.Contains(FiaRound(play, FiaLovers), play.Screen);
 	}
 
 	[Fact]
@@ -150,16 +164,21 @@ public class MinigameTests
 		Assert.Contains("ruined forever", play.Click("Brax").Screen);
 	}
 
-	[Fact]
-	public void HatariKicksAllElevenDemons()
+	/// <summary>From Start, kicks at each NOW! through all eleven fights.</summary>
+	internal static Play HatariFights(Play play)
 	{
-		Play play = new Play("Main").Click("Hatari").Click("Start");
+		play.Click("Start");
 		for (int fight = 0; fight < 10; fight++)
 			play.Until("NOW!").Click("KICK!").Click("To the next fight");
 		play.Until("Demon Lord").Until("NOW!").Click("KICK!");
 		Assert.Contains("You have defeated Demon Lord!", play.Screen);
+		return play.Click("Next");
+	}
 
-		play.Click("Next");
+	[Fact]
+	public void HatariKicksAllElevenDemons()
+	{
+		Play play = HatariFights(new Play("Main").Click("Hatari"));
 
 		Assert.Contains("You vanquished all the demons", play.Screen);
 		Assert.Contains("(sound: hatariKick)", play.Output.ToString());

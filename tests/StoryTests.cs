@@ -18,7 +18,7 @@ public class StoryTests
 	private const string Reject = "Wait. This isn't the real Brisa...";
 
 	/// <summary>The least of every draw: einLover keeps its order and each suitor says their first line.</summary>
-	private static readonly Func<int, int, int> Least = (min, max) => min;
+	internal static readonly Func<int, int, int> Least = (min, max) => min;
 
 	[Fact]
 	public void EinEndsWithTheSuitorYouConfessTo()
@@ -145,7 +145,7 @@ public class StoryTests
 		Assert.Contains("Sara vanished.", play.Click("Next").Screen);
 	}
 
-	private static Play MusashiToBattle(Play play)
+	internal static Play MusashiToBattle(Play play)
 	{
 		for (int line = 0; line < 7; line++)
 			play.Click("Next");
@@ -197,7 +197,7 @@ public class StoryTests
 	}
 
 	/// <summary>Picks the first girl at each list and gives the answers (true: the first button) until an ending.</summary>
-	private static Play Shadow(Play play, params bool[] answers)
+	internal static Play Shadow(Play play, params bool[] answers)
 	{
 		int question = 0;
 		while (!play.Has("Replay"))
