@@ -4,14 +4,6 @@ using Xunit;
 
 public class ChalisAndNtgTests
 {
-	[Theory]
-	[InlineData("Chalis", "== Chalis ==")]
-	[InlineData("NTG", "== SkyRiderLass ==")]
-	public void MenuOpensTheScene(string button, string title)
-	{
-		Assert.Contains(title, new Play("Main").Click(button).Screen);
-	}
-
 	/// <summary>Clicks a stance: the last button of that name, after the foe's stance shown as a button.</summary>
 	private static Play Stance(Play play, string stance)
 	{

@@ -6,18 +6,6 @@ using Xunit;
 
 public class MinigameTests
 {
-	[Theory]
-	[InlineData("Dio", "== Dio ==")]
-	[InlineData("Fia", "== Lumi ==")]
-	[InlineData("Hatari", "== Hatari ==")]
-	[InlineData("Soluna", "== Soluna ==")]
-	[InlineData("Ninji", "== Ninji ==")]
-	[InlineData("Rei Rei", "== Rei Rei ==")]
-	public void MenuOpensTheScene(string button, string title)
-	{
-		Assert.Contains(title, new Play("Main").Click(button).Screen);
-	}
-
 	internal static (int damage, int life) DioTarget(Play play)
 	{
 		Match target = Regex.Match(play.Screen, @" - (\d+)/(\d+)");

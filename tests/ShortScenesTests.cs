@@ -7,6 +7,19 @@ public class ShortScenesTests
 	[InlineData("Marthur", "== Marthur ==")]
 	[InlineData("Roxas", "== Roxas ==")]
 	[InlineData("Sirius", "== Sirius ==")]
+	[InlineData("Dio", "== Dio ==")]
+	[InlineData("Fia", "== Lumi ==")]
+	[InlineData("Hatari", "== Hatari ==")]
+	[InlineData("Soluna", "== Soluna ==")]
+	[InlineData("Ninji", "== Ninji ==")]
+	[InlineData("Rei Rei", "== Rei Rei ==")]
+	[InlineData("Ein", "== Nova ==")]
+	[InlineData("Lux Aeterna", "== Lux Aeterna ==")]
+	[InlineData("Musashi", "== Musashi ==")]
+	[InlineData("Shadow of Chaos", "== Shadow of Chaos ==")]
+	[InlineData("TheEnd", "== TheEnd ==")]
+	[InlineData("Chalis", "== Chalis ==")]
+	[InlineData("NTG", "== SkyRiderLass ==")]
 	public void MenuOpensTheSceneOfAButton(string button, string title)
 	{
 		Play play = new Play("Main").Click(button);

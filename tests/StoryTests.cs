@@ -4,17 +4,6 @@ using Xunit;
 
 public class StoryTests
 {
-	[Theory]
-	[InlineData("Ein", "== Nova ==")]
-	[InlineData("Lux Aeterna", "== Lux Aeterna ==")]
-	[InlineData("Musashi", "== Musashi ==")]
-	[InlineData("Shadow of Chaos", "== Shadow of Chaos ==")]
-	[InlineData("TheEnd", "== TheEnd ==")]
-	public void MenuOpensTheScene(string button, string title)
-	{
-		Assert.Contains(title, new Play("Main").Click(button).Screen);
-	}
-
 	private const string Reject = "Wait. This isn't the real Brisa...";
 
 	/// <summary>The least of every draw: einLover keeps its order and each suitor says their first line.</summary>
