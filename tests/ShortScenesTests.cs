@@ -105,18 +105,24 @@ public class ShortScenesTests
 		Assert.Contains("It's more important.", play.Screen);
 	}
 
-	[Fact]
-	public void SiriusCountsEveryPressUntilYouGiveIn()
+	/// <summary>Presses the first ">_>" until the scene gives in, and counts the presses.</summary>
+	internal static int PressUntilGivenIn(Play play)
 	{
-		Play play = new Play("Sirius");
 		int presses = 0;
 		while (play.Has(">_>") && presses < 1000)
 		{
 			play.Click(">_>");
 			presses++;
 		}
+		return presses;
+	}
 
-		Assert.Contains("You gave in after " + presses + " bunny pictures.", play.Screen);
+	[Fact]
+	public void SiriusCountsEveryPressUntilYouGiveIn()
+	{
+		Play play = new Play("Sirius");
+
+		Assert.Contains("You gave in after " + PressUntilGivenIn(play) + " bunny pictures.", play.Screen);
 		play.Click("Replay");
 		Assert.Contains("Choose a scenario :", play.Screen);
 	}

@@ -127,14 +127,8 @@ public class StartCopyTests
 	public void SolemnCountsEveryPressUntilYouGiveIn()
 	{
 		Play play = Open("Solemn");
-		int presses = 0;
-		while (play.Has(">_>") && presses < 1000)
-		{
-			play.Click(">_>");
-			presses++;
-		}
 
-		Assert.Contains("You gave in after " + presses + " bunny pictures.", play.Screen);
+		Assert.Contains("You gave in after " + ShortScenesTests.PressUntilGivenIn(play) + " bunny pictures.", play.Screen);
 		ReplaysToMain(play);
 	}
 
