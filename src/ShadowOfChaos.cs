@@ -44,7 +44,7 @@ public class ShadowOfChaos : MonoBehaviour {
 		// socQuit[0].
 		if(socDay == 1) 
 			socQuitI = 0;
-		else if(socDay == 2 && socFirstAnswer) {
+		else if(socDay == 2 && socFirstAnswer && socLover == "Olivia") {
 			if(socLover == "Olivia") {
 				// Only the Olivia route on day 2 after a "No." answer jumps to scene 60 once a
 				// third quit line is reached; socEndingGo keeps the jump from repeating.
@@ -126,7 +126,7 @@ public class ShadowOfChaos : MonoBehaviour {
 				GUI.Label(new Rect(20,60,600,380), socText[index]); //Obvious
 		
 			
-			// socQuitI must stay within socQuit, since Update caps it at 2 on most days.
+			// socQuitI stays within socQuit: Update caps it at 2 (0 on day 1), or ends the Olivia route of day 2 there.
 			if(socDisplayQuit) //Quit
 				GUI.Label(new Rect(20,90,600,380), socQuit[socQuitI]);
 				

@@ -252,6 +252,19 @@ public class StoryTests
 	}
 
 	[Fact]
+	public void ShadowOfChaosQuittingPastFourOnDayTwoAfterAnotherGirlAndNoKeepsPlaying()
+	{
+		Play play = new Play("ShadowOfChaos").Click("Next").Click("Anna").Click("Next").Click("No.");
+		play.Click("Next").Click("Next");
+		for (int press = 0; press < 6; press++)
+			play.Click("Stop playing");
+		play.Frame();
+		Assert.Contains("Really, really sure?", play.Screen);
+
+		Assert.Contains("In the evening, Celica finds you again.", play.Click("Liz").Screen);
+	}
+
+	[Fact]
 	public void TheEndCatchesAWildOne()
 	{
 		Play play = new Play("Main", 80, 0, 0).Click("TheEnd").Click("Next");
