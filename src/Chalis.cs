@@ -194,13 +194,12 @@ public class Chalis : UnityEngine.MonoBehaviour
 					partnerStr = 13;
 					selection = true;
 				}
-				if (UnityEngine.GUI.Button(new UnityEngine.Rect(426f, 130f, 128f, 128f), "CHAOS\n\nFia\n\nHP: 50\nStr: 10"))
+				if (UnityEngine.GUI.Button(new UnityEngine.Rect(426f, 130f, 128f, 128f), "CHAOS\n\nFia\n\nHP: 50\nStr: 11"))
 				{
 					chosenPath = 2;
 					partner = "Fia";
 					partnerLifeMax = 50;
 					partnerLife = 50;
-					// The button text shows Str 10, but the value given to the partner is 11.
 					partnerStr = 11;
 					selection = true;
 				}

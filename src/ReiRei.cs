@@ -37,11 +37,13 @@ public class ReiRei : MonoBehaviour
 		GUI.Label(new Rect(0,60,640,540),"YOU ARE\n\nREI" + "                                          REI" + "\n\nTHE\n\n\n\n\nDESTINED TO", reiStyle);
 		
 		// OnGUI runs several times per frame (layout, repaint, input), so unstopped reels get a
-		// new random value on every GUI event.
+		// new random value only on repaint, and a click stops a reel on the entry drawn.
+		if(Event.current.type == EventType.Repaint){
 		if(!i1Stop) i1 = ReiList(reiList1, i1);
 		if(!i2Stop) i2 = ReiList(reiList2, i2);
 		if(!i3Stop) i3 = ReiList(reiList3, i3);
 		if(!i4Stop) i4 = ReiList(reiList4, i4);
+		}
 
 		// Clicking a reel freezes it on the entry shown. Reset lets all four roll again.
 		if(GUI.Button(new Rect(138,150,168,30),reiList1[i1])) i1Stop = true;

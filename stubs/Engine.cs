@@ -160,9 +160,9 @@ namespace UnityStandIn
 					Step(routine);
 			}
 			routines.RemoveAll(routine => routine.Done);
-			GuiPass();
+			GuiPass(click ? EventType.MouseUp : EventType.Layout);
 			click = false;
-			GuiPass();
+			GuiPass(EventType.Repaint);
 			Screen = string.Join(Environment.NewLine, drawn);
 			shownButtons = buttons;
 			if (pendingLevel != null)
@@ -172,8 +172,9 @@ namespace UnityStandIn
 			}
 		}
 
-		private void GuiPass()
+		private void GuiPass(EventType type)
 		{
+			Event.current.type = type;
 			drawn = new List<string>();
 			buttons = new List<Rect>();
 			GUI.tooltip = string.Empty;

@@ -102,6 +102,21 @@ namespace UnityEngine
 		}
 	}
 
+	public enum EventType
+	{
+		Layout,
+		MouseUp,
+		Repaint,
+	}
+
+	/// <summary>The GUI event that OnGUI is running for.</summary>
+	public class Event
+	{
+		public static Event current = new Event();
+
+		public EventType type;
+	}
+
 	public static class GUI
 	{
 		public static string tooltip = string.Empty;
