@@ -717,8 +717,10 @@ public class StartCopy : MonoBehaviour
 				
 				case "Lumi Lumi": 
 					GUI.Label(new Rect(0 , 60, 640, 540), "YOU ARE\n\nLUMI                                        LUMI\n\nTHE\n\n\n\n\nDESTINED TO", reiStyle);
-					// Each unstopped slot rerolls every OnGUI call, so clicking a button freezes
+					// Each unstopped slot rerolls only on repaint, so clicking a button freezes
 					// whatever is shown at that moment.
+					if (Event.current.type == EventType.Repaint)
+					{
 					if (! i1Stop)
 						i1 = ReiList(reiList1, i1);
 					if (! i2Stop)
@@ -727,6 +729,7 @@ public class StartCopy : MonoBehaviour
 						i3 = ReiList(reiList3, i3);
 					if (! i4Stop)
 						i4 = ReiList(reiList4, i4);
+					}
 					
 					if (GUI.Button(new Rect(138, 150, 168, 30), reiList1[i1]))
 						i1Stop = true;
