@@ -31,7 +31,7 @@ public class ArWingPilot : UnityEngine.MonoBehaviour
 			}
 			else if (choice)
 			{
-				UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 60f, 600f, 380f), Boo.Lang.Runtime.RuntimeServices.op_Addition(lover, " just confessed to you!"));
+				UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 60f, 600f, 380f), lover + " just confessed to you!");
 				if (UnityEngine.GUI.Button(new UnityEngine.Rect(30f, 90f, 128f, 30f), "Accept"))
 				{
 					EndGame();
@@ -55,7 +55,7 @@ public class ArWingPilot : UnityEngine.MonoBehaviour
 			// is never shown.
 			if (lover == "gIO" || lover == "Kintenbo")
 			{
-				UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 60f, 600f, 380f), Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("Congratulations! You and ", lover), " are now together. What the hell were you thinking!\n\nThe End"));
+				UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 60f, 600f, 380f), "Congratulations! You and " + lover + " are now together. What the hell were you thinking!\n\nThe End");
 			}
 			else if (lover == "nobody")
 			{
@@ -63,7 +63,7 @@ public class ArWingPilot : UnityEngine.MonoBehaviour
 			}
 			else
 			{
-				UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 60f, 600f, 380f), Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("Congratulations! You and ", lover), " are now together.\n\nThe End"));
+				UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 60f, 600f, 380f), "Congratulations! You and " + lover + " are now together.\n\nThe End");
 			}
 			if (UnityEngine.GUI.Button(new UnityEngine.Rect(30f, 170f, 128f, 30f), "Replay"))
 			{

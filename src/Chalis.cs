@@ -249,7 +249,7 @@ public class Chalis : UnityEngine.MonoBehaviour
 					}
 					if (d1 != string.Empty || d2 != string.Empty)
 					{
-						UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 160f, 600f, 380f), Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(d1, "\nX\n"), d2), center);
+						UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 160f, 600f, 380f), d1 + "\nX\n" + d2, center);
 					}
 					if (d1 != string.Empty && d2 != string.Empty && UnityEngine.GUI.Button(new UnityEngine.Rect(256f, 230f, 128f, 30f), "Confirm"))
 					{
@@ -263,7 +263,7 @@ public class Chalis : UnityEngine.MonoBehaviour
 				}
 				else
 				{
-					UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 150f, 600f, 380f), Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("You summoned :\n\n", List1[index].name), "\n(Align: "), List1[index].align), ", Life: "), (object)List1[index].hp), ", Str: "), (object)List1[index].str), ")"), center);
+					UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 150f, 600f, 380f), "You summoned :\n\n" + List1[index].name + "\n(Align: " + List1[index].align + ", Life: " + List1[index].hp + ", Str: " + List1[index].str + ")", center);
 					if (UnityEngine.GUI.Button(new UnityEngine.Rect(256f, 230f, 128f, 30f), "Next"))
 					{
 						playMode = 1;
@@ -337,7 +337,7 @@ public class Chalis : UnityEngine.MonoBehaviour
 			}
 			else if (confirmed)
 			{
-				UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 60f, 600f, 380f), Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(enemy, ": "), (object)enemyLife), center);
+				UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 60f, 600f, 380f), enemy + ": " + enemyLife, center);
 				if (message != string.Empty && UnityEngine.GUI.Button(new UnityEngine.Rect(256f, 90f, 128f, 30f), attackE))
 				{
 				}
@@ -384,21 +384,21 @@ public class Chalis : UnityEngine.MonoBehaviour
 				UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 130f, 600f, 380f), message, center);
 				if (user == 0)
 				{
-					UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 200f, 600f, 380f), Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("Chalis\nLife: ", (object)currentPV), "/ Str: "), (object)chalisStr), center);
+					UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 200f, 600f, 380f), "Chalis\nLife: " + currentPV + "/ Str: " + chalisStr, center);
 				}
 				else if (user == 1)
 				{
-					UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 200f, 600f, 380f), Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(partner, "\nLife: "), (object)currentPV), "/ Str: "), (object)partnerStr), center);
+					UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 200f, 600f, 380f), partner + "\nLife: " + currentPV + "/ Str: " + partnerStr, center);
 				}
 				else if (user == 2)
 				{
 					if (battle == 0)
 					{
-						UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 200f, 600f, 380f), Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(List1[index].name, "\nLife: "), (object)currentPV), "/ Str: "), (object)List1[index].str), center);
+						UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 200f, 600f, 380f), List1[index].name + "\nLife: " + currentPV + "/ Str: " + List1[index].str, center);
 					}
 					else
 					{
-						UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 200f, 600f, 380f), Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(List2[index].name, "\nLife: "), (object)currentPV), "/ Str: "), (object)List2[index].str), center);
+						UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 200f, 600f, 380f), List2[index].name + "\nLife: " + currentPV + "/ Str: " + List2[index].str, center);
 					}
 				}
 				// Switch appears only while the partner or the helper still has life; the current
@@ -425,23 +425,23 @@ public class Chalis : UnityEngine.MonoBehaviour
 					// which changes the ending text.
 					if (battle == 2)
 					{
-						UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 280f, 600f, 380f), Boo.Lang.Runtime.RuntimeServices.op_Addition(partner, " has died."), centerSmall);
+						UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 280f, 600f, 380f), partner + " has died.", centerSmall);
 						partnerDead = true;
 					}
 					else
 					{
-						UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 280f, 600f, 380f), Boo.Lang.Runtime.RuntimeServices.op_Addition(partner, " has retreated."), centerSmall);
+						UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 280f, 600f, 380f), partner + " has retreated.", centerSmall);
 					}
 				}
 				if (demonLife <= 0)
 				{
 					if (battle == 0)
 					{
-						UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 300f, 600f, 380f), Boo.Lang.Runtime.RuntimeServices.op_Addition(List1[index].name, " has retreated."), centerSmall);
+						UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 300f, 600f, 380f), List1[index].name + " has retreated.", centerSmall);
 					}
 					else
 					{
-						UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 300f, 600f, 380f), Boo.Lang.Runtime.RuntimeServices.op_Addition(List2[index].name, " has retreated."), centerSmall);
+						UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 300f, 600f, 380f), List2[index].name + " has retreated.", centerSmall);
 					}
 				}
 				UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 340f, 600f, 380f), "(NEUTRAL > LAW > CHAOS > NEUTRAL)", centerSmall);
@@ -453,13 +453,13 @@ public class Chalis : UnityEngine.MonoBehaviour
 			{
 				if (battle == 0)
 				{
-					UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 60f, 600f, 380f), Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("You defeated ", enemy), ". "), enemy), " will now be fused with "), List1[index].name), "."));
-					UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 160f, 600f, 380f), Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(enemy, "\nX\n"), List1[index].name), center);
+					UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 60f, 600f, 380f), "You defeated " + enemy + ". " + enemy + " will now be fused with " + List1[index].name + ".");
+					UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 160f, 600f, 380f), enemy + "\nX\n" + List1[index].name, center);
 				}
 				else
 				{
-					UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 60f, 600f, 380f), Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("You defeated ", enemy), ". "), enemy), " will now be fused with "), List2[index].name), "."));
-					UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 160f, 600f, 380f), Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(enemy, "\nX\n"), List2[index].name), center);
+					UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 60f, 600f, 380f), "You defeated " + enemy + ". " + enemy + " will now be fused with " + List2[index].name + ".");
+					UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 160f, 600f, 380f), enemy + "\nX\n" + List2[index].name, center);
 				}
 				if (UnityEngine.GUI.Button(new UnityEngine.Rect(256f, 230f, 128f, 30f), "Proceed"))
 				{
@@ -490,7 +490,7 @@ public class Chalis : UnityEngine.MonoBehaviour
 			}
 			else if (confirmed)
 			{
-				UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 150f, 600f, 380f), Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("You summoned :\n\n", List2[index].name), "\n(Align: "), List2[index].align), ", Life: "), (object)List2[index].hp), ", Str: "), (object)List2[index].str), ")"), center);
+				UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 150f, 600f, 380f), "You summoned :\n\n" + List2[index].name + "\n(Align: " + List2[index].align + ", Life: " + List2[index].hp + ", Str: " + List2[index].str + ")", center);
 				if (UnityEngine.GUI.Button(new UnityEngine.Rect(256f, 230f, 128f, 30f), "Next"))
 				{
 					playMode = 1;
@@ -521,7 +521,7 @@ public class Chalis : UnityEngine.MonoBehaviour
 			}
 			if (!partnerDead)
 			{
-				UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 110f, 600f, 380f), Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("Whatever happened with you and ", partner), " afterwards, is a secret. \n\nThe End"));
+				UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 110f, 600f, 380f), "Whatever happened with you and " + partner + " afterwards, is a secret. \n\nThe End");
 			}
 			else
 			{

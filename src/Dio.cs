@@ -40,7 +40,7 @@ public class Dio : UnityEngine.MonoBehaviour
 			// The charge bar grows by one character per frame and wraps to empty after 51, so
 			// timing the press decides the hit.
 			dioI++;
-			dioString = Boo.Lang.Runtime.RuntimeServices.op_Addition(dioString, "I");
+			dioString = dioString + "I";
 			if (dioI > 50)
 			{
 				dioI = 0;
@@ -71,7 +71,7 @@ public class Dio : UnityEngine.MonoBehaviour
 			}
 			else if (battleMode == 1)
 			{
-				UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 140f, 600f, 380f), Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(dioList[index], " - "), (object)dioDamage), "/"), (object)dioHP[index]), reiStyle);
+				UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 140f, 600f, 380f), dioList[index] + " - " + dioDamage + "/" + dioHP[index], reiStyle);
 				if (UnityEngine.GUI.Button(new UnityEngine.Rect(239f, 90f, 162f, 30f), dioString) && dioActive)
 				{
 					StartCoroutine_Auto(DioCheck());
@@ -90,7 +90,7 @@ public class Dio : UnityEngine.MonoBehaviour
 			}
 			else
 			{
-				UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 60f, 600f, 380f), Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("Oh no! The moderators are here! You must escape and leave your ", (object)index), " poor victim(s) there!\n\nThe End"));
+				UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 60f, 600f, 380f), "Oh no! The moderators are here! You must escape and leave your " + index + " poor victim(s) there!\n\nThe End");
 			}
 			if (UnityEngine.GUI.Button(new UnityEngine.Rect(30f, 170f, 128f, 30f), "Replay"))
 			{
