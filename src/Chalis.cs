@@ -563,8 +563,7 @@ public class Chalis : UnityEngine.MonoBehaviour
 		}
 		else
 		{
-			string played = attack;
-			if (played == "NEUTRAL")
+			if (attack == "NEUTRAL")
 			{
 				if (attackE == "CHAOS")
 				{
@@ -577,7 +576,7 @@ public class Chalis : UnityEngine.MonoBehaviour
 					message = "Win";
 				}
 			}
-			else if (played == "LAW")
+			else if (attack == "LAW")
 			{
 				if (attackE == "CHAOS")
 				{
@@ -590,7 +589,7 @@ public class Chalis : UnityEngine.MonoBehaviour
 					message = "Lose";
 				}
 			}
-			else if (played == "CHAOS")
+			else if (attack == "CHAOS")
 			{
 				if (attackE == "NEUTRAL")
 				{

@@ -97,8 +97,6 @@ public class ShadowOfChaos : MonoBehaviour {
 	}
 
 	void OnGUI() {
-		bool wait = true;
-
 		GUI.Box(new Rect(0,0,640,25), "FE4 THREAD DATING SIM Only. 8D");
 		GUI.Box(new Rect(0,30,640,350), "Shadow of Chaos");
 
@@ -139,7 +137,7 @@ public class ShadowOfChaos : MonoBehaviour {
 				if(socDouble == false) {
 					if(GUI.Button(new Rect(30,120,128,30), "Next")) //1
 						index++;
-				} else if(socDouble == wait) {
+				} else if(socDouble) {
 					if(GUI.Button(new Rect(30,120,128,30), "Next")) {
 						socDouble=false;
 						index+=2;

@@ -268,7 +268,6 @@ public class StartCopy : MonoBehaviour
 	
 	public virtual void  OnGUI()
 	{
-		bool simple = true;
 		GUI.Box(new Rect(0, 0, 640, 25), "FE4 THREAD DATING SIM Only. 8D");
 		// This box shows the chosen scenario's name behind whatever each screen draws on top.
 		GUI.Box(new Rect(0, 30, 640, 350), charaUsed);
@@ -786,7 +785,7 @@ public class StartCopy : MonoBehaviour
 							if (GUI.Button(new Rect(30, 120, 128, 30), "Next"))
 								index++;
 						}
-						else if (fentalorDouble == simple)
+						else if (fentalorDouble)
 						{
 							if (GUI.Button(new Rect(30, 120, 128, 30), "Next"))
 							{
@@ -1377,8 +1376,7 @@ public class StartCopy : MonoBehaviour
 	{
 		// i is the lover index picked by the tile. 0 ends the run as a loss, and every other value
 		// counts one click for that lover.
-		int choice = i;
-		switch (choice)
+		switch (i)
 		{
 			
 			case 0: 
