@@ -74,16 +74,14 @@ public class ArWingPilot : UnityEngine.MonoBehaviour
 
 	public virtual string PilotCalc()
 	{
-		int num = 0;
-		string result = null;
 		// Two independent draws in 0..1000 are averaged with integer division, so the result stays
 		// in 0..1000 and clusters near 500 (a triangular spread), e.g. 1000 + 999 gives 999 / 2 =
 		// 999.
-		num = (UnityEngine.Random.Range(0, 1001) + UnityEngine.Random.Range(0, 1001)) / 2;
+		int num = (UnityEngine.Random.Range(0, 1001) + UnityEngine.Random.Range(0, 1001)) / 2;
 		// The thresholds are checked from the top down; the bands 5..100 up to 801..900 each cover
 		// 100 values, above 900 is the last band, and 0 through 4 each map to one name, which the
 		// averaged roll makes rare.
-		result = ((num <= 900) ? ((num <= 800) ? ((num <= 700) ? ((num <= 600) ? ((num <= 500) ? ((num <= 400) ? ((num <= 300) ? ((num <= 200) ? ((num <= 100) ? ((num <= 4) ? ((num <= 3) ? ((num <= 2) ? ((num <= 1) ? ((num <= 0) ? "Fia" : "Freohr Datia") : "Soluna") : "Hatari") : "6669") : "Musashi") : "Dio") : "Kintenbo") : "TheEnd") : "Sirius") : "gIO") : "Lux Aeterna") : "Ninji") : "Marthur") : "Pride");
+		string result = ((num <= 900) ? ((num <= 800) ? ((num <= 700) ? ((num <= 600) ? ((num <= 500) ? ((num <= 400) ? ((num <= 300) ? ((num <= 200) ? ((num <= 100) ? ((num <= 4) ? ((num <= 3) ? ((num <= 2) ? ((num <= 1) ? ((num <= 0) ? "Fia" : "Freohr Datia") : "Soluna") : "Hatari") : "6669") : "Musashi") : "Dio") : "Kintenbo") : "TheEnd") : "Sirius") : "gIO") : "Lux Aeterna") : "Ninji") : "Marthur") : "Pride");
 		// Setting this switches OnGUI to the confirmation screen on the next repaint; a retry
 		// calls this again and just replaces the name.
 		choice = true;

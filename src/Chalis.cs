@@ -549,8 +549,7 @@ public class Chalis : UnityEngine.MonoBehaviour
 
 	public virtual void Check(string attack)
 	{
-		int num = 0;
-		num = UnityEngine.Random.Range(0, 3);
+		int num = UnityEngine.Random.Range(0, 3);
 		// The foe's stance is even odds across the three. The rules are NEUTRAL beats LAW, LAW
 		// beats CHAOS, and CHAOS beats NEUTRAL. A draw hurts both sides by half strength, rounded
 		// down, e.g. strength 13 gives 6.

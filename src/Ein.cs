@@ -124,11 +124,9 @@ public class Ein : MonoBehaviour
 		public virtual void EinLine(string name)
 		{
 			
-			int randNo = default(int);
-			
 			// The integer Range excludes its upper bound, so this yields 0, 1 or 2, one per line
 			// below. A name that matches no branch leaves einLine unchanged.
-			randNo = UnityEngine.Random.Range(0,3);
+			int randNo = UnityEngine.Random.Range(0,3);
 			
 			if(name == "Kestrel")
 			{
@@ -217,8 +215,7 @@ public class Ein : MonoBehaviour
 
 		public virtual void  RandomizeArray ( string[]  arr  )
 		{
-			int i = 0;
-			for (i = 0; i < (arr.Length); i++)
+			for (int i = 0; i < arr.Length; i++)
 			{
 				// Range(int, int) excludes its upper bound, so each slot swaps with itself or a
 				// later one, a Fisher-Yates shuffle. It reorders einLover in place.

@@ -183,9 +183,8 @@ public class Fia : MonoBehaviour {
 	}
 
 	public virtual IEnumerator FiaCalc1 (){
-		int i = 0;
 		float delay = 0;
-		i = Random.Range (0, 2);
+		int i = Random.Range (0, 2);
 		// The int overload excludes the maximum, so this gives 0..9. Index 0 is the face that ends
 		// the game in FiaCheck, so fiaLover needs at least ten entries or the button label throws.
 		fiaI1 = Random.Range (0, 10);
@@ -213,9 +212,8 @@ public class Fia : MonoBehaviour {
 	}
 
 	public virtual IEnumerator FiaCalc2 (){
-		int i = 0;
 		float delay = 0;
-		i = Random.Range (0, 2);
+		int i = Random.Range (0, 2);
 		fiaI2 = Random.Range (0, 10);
 		if (!fiaMid)
 		    delay = Random.Range(3, 6);
@@ -236,9 +234,8 @@ public class Fia : MonoBehaviour {
 	}
 
 	public virtual IEnumerator FiaCalc3 (){
-		int i = 0;
 		float delay = 0;
-		i = Random.Range (0, 2);
+		int i = Random.Range (0, 2);
 		fiaI3 = Random.Range (0, 10);
 		if (!fiaMid)
 		    delay = Random.Range(3, 6);
@@ -259,9 +256,8 @@ public class Fia : MonoBehaviour {
 	}
 
 	public virtual IEnumerator FiaCalc4 (){
-		int i = 0;
 		float delay = 0;
-		i = Random.Range (0, 2);
+		int i = Random.Range (0, 2);
 		fiaI4 = Random.Range (0, 10);
 		if (!fiaMid)
 		    delay = Random.Range(3, 6);
@@ -282,9 +278,8 @@ public class Fia : MonoBehaviour {
 	}
 
 	public virtual IEnumerator FiaCalc5 (){
-		int i = 0;
 		float delay = 0;
-		i = Random.Range (0, 2);
+		int i = Random.Range (0, 2);
 		fiaI5 = Random.Range (0, 10);
 		if (!fiaMid)
 		    delay = Random.Range(3, 6);
@@ -306,9 +301,8 @@ public class Fia : MonoBehaviour {
 
 
 	public virtual IEnumerator FiaCalc6 (){
-		int i = 0;
 		float delay = 0;
-		i = Random.Range (0, 2);
+		int i = Random.Range (0, 2);
 		fiaI6 = Random.Range (0, 10);
 		if (!fiaMid)
 		    delay = Random.Range(3, 6);
@@ -330,9 +324,8 @@ public class Fia : MonoBehaviour {
 
 
 	public virtual IEnumerator FiaCalc7 (){
-		int i = 0;
 		float delay = 0;
-		i = Random.Range (0, 2);
+		int i = Random.Range (0, 2);
 		fiaI7 = Random.Range (0, 10);
 		if (!fiaMid)
 		    delay = Random.Range(3, 6);
@@ -354,9 +347,8 @@ public class Fia : MonoBehaviour {
 
 
 	public virtual IEnumerator FiaCalc8 (){
-		int i = 0;
 		float delay = 0;
-		i = Random.Range (0, 2);
+		int i = Random.Range (0, 2);
 		fiaI8 = Random.Range (0, 10);
 		if (!fiaMid)
 		    delay = Random.Range(3, 6);
@@ -378,9 +370,8 @@ public class Fia : MonoBehaviour {
 
 
 	public virtual IEnumerator FiaCalc9 (){
-		int i = 0;
 		float delay = 0;
-		i = Random.Range (0, 2);
+		int i = Random.Range (0, 2);
 		fiaI9 = Random.Range (0, 10);
 		if (!fiaMid)
 		    delay = Random.Range(3, 6);

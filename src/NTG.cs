@@ -935,15 +935,12 @@ public class NTG : MonoBehaviour {
 	}
 	
 	public virtual void HouseWork () {
-		var staty = 0;		  
-		var lowerStoof = 0;
-		
-		lowerStoof = silliness - stress;
+		var lowerStoof = silliness - stress;
 		lowerStoof = normalizeJ(lowerStoof);
 		// Random.Range with int arguments excludes the max, so each roll is 0..30 (from
 		// lowerStoof), and averaging two rolls pulls results toward the middle; rolls 10 and 21
 		// give 15.
-		staty = (Random.Range(lowerStoof, 31) + Random.Range(lowerStoof, 31)) / 2;
+		var staty = (Random.Range(lowerStoof, 31) + Random.Range(lowerStoof, 31)) / 2;
 		
 		// Higher staty means less stress: staty 30 adds 1 stress, staty 0 adds 1 + 30/5 = 7.
 		// Housework passes cash 0, so it only costs food.
@@ -952,9 +949,8 @@ public class NTG : MonoBehaviour {
 	
 	public virtual void BabySitter() {
 		var staty = 0;
-		var lowerStoof = 0;
 		
-		lowerStoof = innocence - stress;
+		var lowerStoof = innocence - stress;
 		lowerStoof = normalizeJ(lowerStoof);
 		
 		// Stress narrows the upper bound: below 30 the roll is up to 30 days, below 60 up to 20,
@@ -978,9 +974,8 @@ public class NTG : MonoBehaviour {
 	
 	public virtual void TeaHouse() {
 		var staty = 0;		  
-		var lowerStoof = 0;
 		
-		lowerStoof = constitution - stress;
+		var lowerStoof = constitution - stress;
 		lowerStoof = normalizeJ(lowerStoof);
 		
 		if (stress < 30)
@@ -1000,9 +995,8 @@ public class NTG : MonoBehaviour {
 	
 	public virtual void Restaurant() {
 		var staty = 0;
-		var lowerStoof = 0;
 		
-		lowerStoof = strength - stress;
+		var lowerStoof = strength - stress;
 		lowerStoof = normalizeJ(lowerStoof);
 		
 		if (stress < 30)
@@ -1020,9 +1014,8 @@ public class NTG : MonoBehaviour {
 	
 	public virtual void Clinic() {
 		var staty = 0;
-		var lowerStoof = 0;
 		
-		lowerStoof = intelligence - stress;
+		var lowerStoof = intelligence - stress;
 		lowerStoof = normalizeJ(lowerStoof);
 		
 		if (stress < 30)
@@ -1041,9 +1034,8 @@ public class NTG : MonoBehaviour {
 	
 	public virtual void SleazyBar() {
 		var staty = 0;		  
-		var lowerStoof = 0;
 		
-		lowerStoof = sin - stress;
+		var lowerStoof = sin - stress;
 		lowerStoof = normalizeJ(lowerStoof);
 		
 		if (stress < 30)
@@ -1101,9 +1093,7 @@ public class NTG : MonoBehaviour {
 	/// replaces it. When all counts are 0, favSchool is still "painting".
 	/// </summary>
 	public virtual int FavoriteSchool() {
-		var biggest = 0;
-		
-		biggest = paintingCount;
+		var biggest = paintingCount;
 		favSchool = "painting"; 
 		
 		if (scienceCount > biggest) {
@@ -1136,9 +1126,7 @@ public class NTG : MonoBehaviour {
 	/// FindJob.
 	/// </summary>
 	public virtual int FavoriteWork() {
-		var biggest = 0;
-		
-		biggest = houseworkCount;
+		var biggest = houseworkCount;
 		favWork = "Housework";
 		
 		if (babysitterCount > biggest) {
@@ -1172,11 +1160,8 @@ public class NTG : MonoBehaviour {
 	/// otherwise Wanderer.
 	/// </summary>
 	public virtual void FindJob() {
-		var schoolVal = 0;
-		var workVal = 0;
-		
-		schoolVal = FavoriteSchool();
-		workVal = FavoriteWork();
+		var schoolVal = FavoriteSchool();
+		var workVal = FavoriteWork();
 		
 		// Between -500 and -200G the result is a poor-money ending; below -500 Update has already
 		// ended the game.

@@ -1301,12 +1301,11 @@ public class StartCopy : MonoBehaviour
 	
 	public virtual String PilotCalc()
 	{
-		int calc = 0;
 		String character = null;
 		// Averaging two uniform draws over 0..1000 (the int max is exclusive) gives a triangle
 		// peaked at 500. The middle bands are the most likely, and the last five names need a
 		// near-zero mean, e.g. (0 + 1) / 2 = 0 for the final else.
-		calc = (UnityEngine.Random.Range(0, 1001) + UnityEngine.Random.Range(0, 1001)) / 2;
+		int calc = (UnityEngine.Random.Range(0, 1001) + UnityEngine.Random.Range(0, 1001)) / 2;
 		if (calc > 900)
 			character = "Valor";
 		else if (calc > 800)
@@ -1445,11 +1444,10 @@ public class StartCopy : MonoBehaviour
 	
 	public virtual IEnumerator FiaCalc1()
 	{
-		int i = 0;
 		float delay = 0f;
 		// A 50% chance decides whether this tile lights up this cycle. On a skip it waits a third
 		// of the delay, e.g. 4 s / 3 ≈ 1.33 s, before rolling again.
-		i = UnityEngine.Random.Range(0, 2);
+		int i = UnityEngine.Random.Range(0, 2);
 		// 0 is the losing tile (FiaCheck case 0) and 1..9 are lovers, so fiaLover needs 10
 		// entries.
 		fiaI1 = UnityEngine.Random.Range(0, 10);
@@ -1478,9 +1476,8 @@ public class StartCopy : MonoBehaviour
 	
 	public virtual IEnumerator FiaCalc2()
 	{
-		int i = 0;
 		float delay = 0f;
-		i = UnityEngine.Random.Range(0, 2);
+		int i = UnityEngine.Random.Range(0, 2);
 		fiaI2 = UnityEngine.Random.Range(0, 10);
 		if (! fiaMid)
 			delay = UnityEngine.Random.Range(3, 6);
@@ -1503,9 +1500,8 @@ public class StartCopy : MonoBehaviour
 	
 	public virtual IEnumerator FiaCalc3()
 	{
-		int i = 0;
 		float delay = 0f;
-		i = UnityEngine.Random.Range(0, 2);
+		int i = UnityEngine.Random.Range(0, 2);
 		fiaI3 = UnityEngine.Random.Range(0, 10);
 		if (! fiaMid)
 			delay = UnityEngine.Random.Range(3, 6);
@@ -1528,9 +1524,8 @@ public class StartCopy : MonoBehaviour
 	
 	public virtual IEnumerator FiaCalc4()
 	{
-		int i = 0;
 		float delay = 0f;
-		i = UnityEngine.Random.Range(0, 2);
+		int i = UnityEngine.Random.Range(0, 2);
 		fiaI4 = UnityEngine.Random.Range(0, 10);
 		if (! fiaMid)
 			delay = UnityEngine.Random.Range(3, 6);
@@ -1553,9 +1548,8 @@ public class StartCopy : MonoBehaviour
 	
 	public virtual IEnumerator FiaCalc5()
 	{
-		int i = 0;
 		float delay = 0f;
-		i = UnityEngine.Random.Range(0, 2);
+		int i = UnityEngine.Random.Range(0, 2);
 		fiaI5 = UnityEngine.Random.Range(0, 10);
 		if (! fiaMid)
 			delay = UnityEngine.Random.Range(3, 6);
@@ -1578,9 +1572,8 @@ public class StartCopy : MonoBehaviour
 	
 	public virtual IEnumerator FiaCalc6()
 	{
-		int i = 0;
 		float delay = 0f;
-		i = UnityEngine.Random.Range(0, 2);
+		int i = UnityEngine.Random.Range(0, 2);
 		fiaI6 = UnityEngine.Random.Range(0, 10);
 		if (! fiaMid)
 			delay = UnityEngine.Random.Range(3, 6);
@@ -1603,9 +1596,8 @@ public class StartCopy : MonoBehaviour
 	
 	public virtual IEnumerator FiaCalc7()
 	{
-		int i = 0;
 		float delay = 0f;
-		i = UnityEngine.Random.Range(0, 2);
+		int i = UnityEngine.Random.Range(0, 2);
 		fiaI7 = UnityEngine.Random.Range(0, 10);
 		if (! fiaMid)
 			delay = UnityEngine.Random.Range(3, 6);
@@ -1628,9 +1620,8 @@ public class StartCopy : MonoBehaviour
 	
 	public virtual IEnumerator FiaCalc8()
 	{
-		int i = 0;
 		float delay = 0f;
-		i = UnityEngine.Random.Range(0, 2);
+		int i = UnityEngine.Random.Range(0, 2);
 		fiaI8 = UnityEngine.Random.Range(0, 10);
 		if (! fiaMid)
 			delay = UnityEngine.Random.Range(3, 6);
@@ -1653,9 +1644,8 @@ public class StartCopy : MonoBehaviour
 	
 	public virtual IEnumerator FiaCalc9()
 	{
-		int i = 0;
 		float delay = 0f;
-		i = UnityEngine.Random.Range(0, 2);
+		int i = UnityEngine.Random.Range(0, 2);
 		fiaI9 = UnityEngine.Random.Range(0, 10);
 		if (! fiaMid)
 			delay = UnityEngine.Random.Range(3, 6);
@@ -1730,9 +1720,8 @@ public class StartCopy : MonoBehaviour
 	
 	public virtual IEnumerator HatariStart()
 	{
-		int delay = 0;
 		// The int overload gives 3, 4 or 5 seconds of "Wait..." before the opening.
-		delay = UnityEngine.Random.Range(3, 6);
+		int delay = UnityEngine.Random.Range(3, 6);
 		sfx.audio.clip = hatariStart;
 		sfx.audio.Play();
 		yield return new WaitForSeconds(delay);
@@ -1751,10 +1740,9 @@ public class StartCopy : MonoBehaviour
 	
 	public virtual bool MusashiAttackCalc()
 	{
-		int calc = 0;
 		// Values 0..2 hit and 3 misses, so 3 in 4 attacks land. The caller sets the same
 		// battleMode again from the result.
-		calc = UnityEngine.Random.Range(0, 4);
+		int calc = UnityEngine.Random.Range(0, 4);
 		if (calc > 2)
 		{
 			battleMode = 3;
@@ -1769,8 +1757,7 @@ public class StartCopy : MonoBehaviour
 	
 	public virtual bool SiriusCalc(int number)
 	{
-		int calc = 0;
-		calc = UnityEngine.Random.Range(0, 4);
+		int calc = UnityEngine.Random.Range(0, 4);
 		// Each ">_>" press has a 1 in 4 chance of matching and giving in. Otherwise the count goes
 		// up, and 6 or more earns the better ending.
 		if (number == calc)
@@ -1787,13 +1774,12 @@ public class StartCopy : MonoBehaviour
 	
 	public virtual int TheEndCalc()
 	{
-		int calc = 0;
 		int i = 0;
 		theEndFlee = false;
 		// Over 0..100 this gives 3 values for monster 7, 24 for monster 0, 10 for 1, 19 for 2, 9
 		// for 3, 20 for 4, 10 for 5 and 6 for 6. theEndList, theEndOdds and theEndFleeing need 8
 		// entries.
-		calc = UnityEngine.Random.Range(0, 101);
+		int calc = UnityEngine.Random.Range(0, 101);
 		if (calc > 97)
 			i = 7;
 		else if (calc > 73)
@@ -1821,8 +1807,7 @@ public class StartCopy : MonoBehaviour
 	
 	public virtual bool TheEndMiss()
 	{
-		int calc = 0;
-		calc = (UnityEngine.Random.Range(0, 101) + UnityEngine.Random.Range(0, 101)) / 2;
+		int calc = (UnityEngine.Random.Range(0, 101) + UnityEngine.Random.Range(0, 101)) / 2;
 		if (calc < theEndFleeRate)
 		{
 			// A flee resets the bonuses so the next encounter starts fresh. Update still resets
@@ -1837,13 +1822,11 @@ public class StartCopy : MonoBehaviour
 	
 	public virtual bool TheEndBall()
 	{
-		int calc = 0;
-		int i = 0;
 		// A catch needs the two-draw mean to fall below the base odds plus the bonus. A higher
 		// bonus helps, and the −1 after a miss makes the next ball slightly harder.
-		i = theEndOdds[index] + theEndCatchBonus;
-		calc = (UnityEngine.Random.Range(0, 101) + UnityEngine.Random.Range(0, 101)) / 2;
-		return calc >= i ? false : true;
+		int i = theEndOdds[index] + theEndCatchBonus;
+		int calc = (UnityEngine.Random.Range(0, 101) + UnityEngine.Random.Range(0, 101)) / 2;
+		return calc < i;
 	}
 	
 	public virtual void  StoryMode(String character)
@@ -1855,8 +1838,7 @@ public class StartCopy : MonoBehaviour
 	
 	public virtual void  RandomizeArray(String[] arr)
 	{
-		int i = 0;
-		for (i = 0; i < arr.Length; i++)
+		for (int i = 0; i < arr.Length; i++)
 		{
 			// This is an in-place Fisher–Yates shuffle. Drawing j from i..Length-1 gives every
 			// order an equal chance.
@@ -1866,8 +1848,7 @@ public class StartCopy : MonoBehaviour
 	
 	public virtual void  EinLine(String name)
 	{
-		int i = 0;
-		i = UnityEngine.Random.Range(0, 3);
+		int i = UnityEngine.Random.Range(0, 3);
 		// A name outside this list leaves einLine as it was, so the previous suitor's line would
 		// show.
 		if (name == "QTR")
