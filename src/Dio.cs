@@ -74,7 +74,7 @@ public class Dio : UnityEngine.MonoBehaviour
 				UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 140f, 600f, 380f), dioList[index] + " - " + dioDamage + "/" + dioHP[index], reiStyle);
 				if (UnityEngine.GUI.Button(new UnityEngine.Rect(239f, 90f, 162f, 30f), dioString) && dioActive)
 				{
-					StartCoroutine_Auto(DioCheck());
+					StartCoroutine(DioCheck());
 				}
 			}
 		}

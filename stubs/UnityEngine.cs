@@ -19,11 +19,6 @@ namespace UnityEngine
 			Engine.Current.StartCoroutine(routine, null);
 		}
 
-		public void StartCoroutine_Auto(IEnumerator routine)
-		{
-			Engine.Current.StartCoroutine(routine, null);
-		}
-
 		public void StartCoroutine(string methodName)
 		{
 			Engine.Current.StartCoroutine(methodName);
