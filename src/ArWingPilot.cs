@@ -1,5 +1,7 @@
+using UnityEngine;
+
 [System.Serializable]
-public class ArWingPilot : UnityEngine.MonoBehaviour
+public class ArWingPilot : MonoBehaviour
 {
 	private bool playMode;
 
@@ -17,30 +19,30 @@ public class ArWingPilot : UnityEngine.MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		UnityEngine.GUI.Box(new UnityEngine.Rect(0f, 0f, 640f, 25f), "FE4 THREAD DATING SIM Only. 8D");
-		UnityEngine.GUI.Box(new UnityEngine.Rect(0f, 30f, 640f, 350f), "Ar-Wing Pilot");
+		GUI.Box(new Rect(0f, 0f, 640f, 25f), "FE4 THREAD DATING SIM Only. 8D");
+		GUI.Box(new Rect(0f, 30f, 640f, 350f), "Ar-Wing Pilot");
 		if (playMode)
 		{
 			if (!choice)
 			{
-				UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 60f, 600f, 380f), "Your luck will now determine who you are going to date :");
-				if (UnityEngine.GUI.Button(new UnityEngine.Rect(30f, 90f, 128f, 30f), "Start"))
+				GUI.Label(new Rect(20f, 60f, 600f, 380f), "Your luck will now determine who you are going to date :");
+				if (GUI.Button(new Rect(30f, 90f, 128f, 30f), "Start"))
 				{
 					lover = PilotCalc();
 				}
 			}
 			else if (choice)
 			{
-				UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 60f, 600f, 380f), lover + " just confessed to you!");
-				if (UnityEngine.GUI.Button(new UnityEngine.Rect(30f, 90f, 128f, 30f), "Accept"))
+				GUI.Label(new Rect(20f, 60f, 600f, 380f), lover + " just confessed to you!");
+				if (GUI.Button(new Rect(30f, 90f, 128f, 30f), "Accept"))
 				{
 					EndGame();
 				}
-				if (UnityEngine.GUI.Button(new UnityEngine.Rect(30f, 130f, 128f, 30f), "Retry"))
+				if (GUI.Button(new Rect(30f, 130f, 128f, 30f), "Retry"))
 				{
 					lover = PilotCalc();
 				}
-				if (UnityEngine.GUI.Button(new UnityEngine.Rect(30f, 170f, 128f, 30f), "Give up"))
+				if (GUI.Button(new Rect(30f, 170f, 128f, 30f), "Give up"))
 				{
 					// This value picks the give-up ending below, so no result of PilotCalc should
 					// ever be this string.
@@ -55,19 +57,19 @@ public class ArWingPilot : UnityEngine.MonoBehaviour
 			// is never shown.
 			if (lover == "gIO" || lover == "Kintenbo")
 			{
-				UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 60f, 600f, 380f), "Congratulations! You and " + lover + " are now together. What the hell were you thinking!\n\nThe End");
+				GUI.Label(new Rect(20f, 60f, 600f, 380f), "Congratulations! You and " + lover + " are now together. What the hell were you thinking!\n\nThe End");
 			}
 			else if (lover == "nobody")
 			{
-				UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 60f, 600f, 380f), "Congratulations! Things are probably better this way!\n\nThe End");
+				GUI.Label(new Rect(20f, 60f, 600f, 380f), "Congratulations! Things are probably better this way!\n\nThe End");
 			}
 			else
 			{
-				UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 60f, 600f, 380f), "Congratulations! You and " + lover + " are now together.\n\nThe End");
+				GUI.Label(new Rect(20f, 60f, 600f, 380f), "Congratulations! You and " + lover + " are now together.\n\nThe End");
 			}
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect(30f, 170f, 128f, 30f), "Replay"))
+			if (GUI.Button(new Rect(30f, 170f, 128f, 30f), "Replay"))
 			{
-				UnityEngine.Application.LoadLevel("Main");
+				Application.LoadLevel("Main");
 			}
 		}
 	}
@@ -77,7 +79,7 @@ public class ArWingPilot : UnityEngine.MonoBehaviour
 		// Two independent draws in 0..1000 are averaged with integer division, so the result stays
 		// in 0..1000 and clusters near 500 (a triangular spread), e.g. 1000 + 999 gives 999 / 2 =
 		// 999.
-		int num = (UnityEngine.Random.Range(0, 1001) + UnityEngine.Random.Range(0, 1001)) / 2;
+		int num = (Random.Range(0, 1001) + Random.Range(0, 1001)) / 2;
 		// The thresholds are checked from the top down; the bands 5..100 up to 801..900 each cover
 		// 100 values, above 900 is the last band, and 0 through 4 each map to one name, which the
 		// averaged roll makes rare.

@@ -1,3 +1,5 @@
+using UnityEngine;
+
 [System.Serializable]
 public class Demon
 {
@@ -11,11 +13,11 @@ public class Demon
 }
 
 [System.Serializable]
-public class Chalis : UnityEngine.MonoBehaviour
+public class Chalis : MonoBehaviour
 {
-	public UnityEngine.GUIStyle center;
+	public GUIStyle center;
 
-	public UnityEngine.GUIStyle centerSmall;
+	public GUIStyle centerSmall;
 
 	private int playMode;
 
@@ -169,14 +171,14 @@ public class Chalis : UnityEngine.MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		UnityEngine.GUI.Box(new UnityEngine.Rect(0f, 0f, 640f, 25f), "FE4 THREAD DATING SIM Only. 8D");
-		UnityEngine.GUI.Box(new UnityEngine.Rect(0f, 30f, 640f, 350f), "Chalis");
+		GUI.Box(new Rect(0f, 0f, 640f, 25f), "FE4 THREAD DATING SIM Only. 8D");
+		GUI.Box(new Rect(0f, 30f, 640f, 350f), "Chalis");
 		if (playMode == 0)
 		{
 			if (!selection)
 			{
-				UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 60f, 600f, 380f), "You are Chalis and for some reason, the world ends today.\nIt's a good opportunity to save the day and take over it though.\nFirst, choose the path you want to follow:");
-				if (UnityEngine.GUI.Button(new UnityEngine.Rect(86f, 130f, 128f, 128f), "LAW\n\nBalcerzak\n\nHP: 35\nStr: 15"))
+				GUI.Label(new Rect(20f, 60f, 600f, 380f), "You are Chalis and for some reason, the world ends today.\nIt's a good opportunity to save the day and take over it though.\nFirst, choose the path you want to follow:");
+				if (GUI.Button(new Rect(86f, 130f, 128f, 128f), "LAW\n\nBalcerzak\n\nHP: 35\nStr: 15"))
 				{
 					chosenPath = 1;
 					partner = "Balcerzak";
@@ -185,7 +187,7 @@ public class Chalis : UnityEngine.MonoBehaviour
 					partnerStr = 15;
 					selection = true;
 				}
-				if (UnityEngine.GUI.Button(new UnityEngine.Rect(256f, 130f, 128f, 128f), "NEUTRAL\n\nMarthur\n\nHP: 40\nStr: 13"))
+				if (GUI.Button(new Rect(256f, 130f, 128f, 128f), "NEUTRAL\n\nMarthur\n\nHP: 40\nStr: 13"))
 				{
 					chosenPath = 3;
 					partner = "Marthur";
@@ -194,7 +196,7 @@ public class Chalis : UnityEngine.MonoBehaviour
 					partnerStr = 13;
 					selection = true;
 				}
-				if (UnityEngine.GUI.Button(new UnityEngine.Rect(426f, 130f, 128f, 128f), "CHAOS\n\nFia\n\nHP: 50\nStr: 11"))
+				if (GUI.Button(new Rect(426f, 130f, 128f, 128f), "CHAOS\n\nFia\n\nHP: 50\nStr: 11"))
 				{
 					chosenPath = 2;
 					partner = "Fia";
@@ -206,26 +208,26 @@ public class Chalis : UnityEngine.MonoBehaviour
 			}
 			else
 			{
-				UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 60f, 600f, 380f), "And now, choose 2 demons to fuse together:");
+				GUI.Label(new Rect(20f, 60f, 600f, 380f), "And now, choose 2 demons to fuse together:");
 				if (!confirmed)
 				{
 					// Clicking a demon other than the one picked last moves the previous pick into
 					// d2, so the last two distinct clicks form the pair.
-					if (UnityEngine.GUI.Button(new UnityEngine.Rect(256f, 100f, 128f, 30f), "Soluna") && d1 != "Soluna")
+					if (GUI.Button(new Rect(256f, 100f, 128f, 30f), "Soluna") && d1 != "Soluna")
 					{
 						d2 = d1;
 						i2 = i1;
 						d1 = "Soluna";
 						i1 = 4;
 					}
-					if (UnityEngine.GUI.Button(new UnityEngine.Rect(76f, 180f, 128f, 30f), "Lux") && d1 != "Lux")
+					if (GUI.Button(new Rect(76f, 180f, 128f, 30f), "Lux") && d1 != "Lux")
 					{
 						d2 = d1;
 						i2 = i1;
 						d1 = "Lux";
 						i1 = 1;
 					}
-					if (UnityEngine.GUI.Button(new UnityEngine.Rect(436f, 180f, 128f, 30f), "Roxas") && d1 != "Roxas")
+					if (GUI.Button(new Rect(436f, 180f, 128f, 30f), "Roxas") && d1 != "Roxas")
 					{
 						d2 = d1;
 						i2 = i1;
@@ -233,14 +235,14 @@ public class Chalis : UnityEngine.MonoBehaviour
 						// Roxas has the same i1 as Lux, so the two pick the same fusion results.
 						i1 = 1;
 					}
-					if (UnityEngine.GUI.Button(new UnityEngine.Rect(156f, 300f, 128f, 30f), "Sask") && d1 != "Sask")
+					if (GUI.Button(new Rect(156f, 300f, 128f, 30f), "Sask") && d1 != "Sask")
 					{
 						d2 = d1;
 						i2 = i1;
 						d1 = "Sask";
 						i1 = 2;
 					}
-					if (UnityEngine.GUI.Button(new UnityEngine.Rect(356f, 300f, 128f, 30f), "Ein") && d1 != "Ein")
+					if (GUI.Button(new Rect(356f, 300f, 128f, 30f), "Ein") && d1 != "Ein")
 					{
 						d2 = d1;
 						i2 = i1;
@@ -249,9 +251,9 @@ public class Chalis : UnityEngine.MonoBehaviour
 					}
 					if (d1 != string.Empty || d2 != string.Empty)
 					{
-						UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 160f, 600f, 380f), d1 + "\nX\n" + d2, center);
+						GUI.Label(new Rect(20f, 160f, 600f, 380f), d1 + "\nX\n" + d2, center);
 					}
-					if (d1 != string.Empty && d2 != string.Empty && UnityEngine.GUI.Button(new UnityEngine.Rect(256f, 230f, 128f, 30f), "Confirm"))
+					if (d1 != string.Empty && d2 != string.Empty && GUI.Button(new Rect(256f, 230f, 128f, 30f), "Confirm"))
 					{
 						// i1 + i2 - 2 maps a pair to a List1 slot, e.g. Sask (2) with Ein (3)
 						// gives index 3; List1 must be long enough for the largest sum, Soluna (4)
@@ -263,8 +265,8 @@ public class Chalis : UnityEngine.MonoBehaviour
 				}
 				else
 				{
-					UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 150f, 600f, 380f), "You summoned :\n\n" + List1[index].name + "\n(Align: " + List1[index].align + ", Life: " + List1[index].hp + ", Str: " + List1[index].str + ")", center);
-					if (UnityEngine.GUI.Button(new UnityEngine.Rect(256f, 230f, 128f, 30f), "Next"))
+					GUI.Label(new Rect(20f, 150f, 600f, 380f), "You summoned :\n\n" + List1[index].name + "\n(Align: " + List1[index].align + ", Life: " + List1[index].hp + ", Str: " + List1[index].str + ")", center);
+					if (GUI.Button(new Rect(256f, 230f, 128f, 30f), "Next"))
 					{
 						playMode = 1;
 						// Clearing selection and confirmed sends playMode 1 to its intro screen,
@@ -279,8 +281,8 @@ public class Chalis : UnityEngine.MonoBehaviour
 		{
 			if (!selection && battle == 0)
 			{
-				UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 60f, 600f, 380f), "You're all set now.\n\nLet's survive.");
-				if (UnityEngine.GUI.Button(new UnityEngine.Rect(30f, 120f, 128f, 30f), "Next"))
+				GUI.Label(new Rect(20f, 60f, 600f, 380f), "You're all set now.\n\nLet's survive.");
+				if (GUI.Button(new Rect(30f, 120f, 128f, 30f), "Next"))
 				{
 					selection = true;
 					path++;
@@ -292,7 +294,7 @@ public class Chalis : UnityEngine.MonoBehaviour
 				// fight starts from these full values.
 				if (path == 1)
 				{
-					UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 60f, 600f, 380f), "Balcerzak has appeared.");
+					GUI.Label(new Rect(20f, 60f, 600f, 380f), "Balcerzak has appeared.");
 					enemy = "Balcerzak";
 					enemyLifeMax = 65;
 					enemyLife = 65;
@@ -300,7 +302,7 @@ public class Chalis : UnityEngine.MonoBehaviour
 				}
 				else if (path == 2)
 				{
-					UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 60f, 600f, 380f), "Fia has appeared.");
+					GUI.Label(new Rect(20f, 60f, 600f, 380f), "Fia has appeared.");
 					enemy = "Fia";
 					enemyLifeMax = 75;
 					enemyLife = 75;
@@ -308,7 +310,7 @@ public class Chalis : UnityEngine.MonoBehaviour
 				}
 				else if (path == 3)
 				{
-					UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 60f, 600f, 380f), "Marthur has appeared.");
+					GUI.Label(new Rect(20f, 60f, 600f, 380f), "Marthur has appeared.");
 					enemy = "Marthur";
 					enemyLifeMax = 70;
 					enemyLife = 70;
@@ -316,13 +318,13 @@ public class Chalis : UnityEngine.MonoBehaviour
 				}
 				else if (path == 4)
 				{
-					UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 60f, 600f, 380f), "The End of the World has appeared.");
+					GUI.Label(new Rect(20f, 60f, 600f, 380f), "The End of the World has appeared.");
 					enemy = "The End of the World";
 					enemyLifeMax = 100;
 					enemyLife = 100;
 					enemyStr = 13;
 				}
-				if (UnityEngine.GUI.Button(new UnityEngine.Rect(30f, 120f, 128f, 30f), "Next"))
+				if (GUI.Button(new Rect(30f, 120f, 128f, 30f), "Next"))
 				{
 					confirmed = true;
 					user = 0;
@@ -337,8 +339,8 @@ public class Chalis : UnityEngine.MonoBehaviour
 			}
 			else if (confirmed)
 			{
-				UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 60f, 600f, 380f), enemy + ": " + enemyLife, center);
-				if (message != string.Empty && UnityEngine.GUI.Button(new UnityEngine.Rect(256f, 90f, 128f, 30f), attackE))
+				GUI.Label(new Rect(20f, 60f, 600f, 380f), enemy + ": " + enemyLife, center);
+				if (message != string.Empty && GUI.Button(new Rect(256f, 90f, 128f, 30f), attackE))
 				{
 				}
 				if (battle == 0)
@@ -347,14 +349,14 @@ public class Chalis : UnityEngine.MonoBehaviour
 					// only its own alignment's stance or NEUTRAL.
 					if (user != 2 || List1[index].align == "L")
 					{
-						if (UnityEngine.GUI.Button(new UnityEngine.Rect(86f, 160f, 128f, 30f), "LAW"))
+						if (GUI.Button(new Rect(86f, 160f, 128f, 30f), "LAW"))
 						{
 							Check("LAW");
 						}
 					}
 					if (user != 2 || List1[index].align == "C")
 					{
-						if (UnityEngine.GUI.Button(new UnityEngine.Rect(426f, 160f, 128f, 30f), "CHAOS"))
+						if (GUI.Button(new Rect(426f, 160f, 128f, 30f), "CHAOS"))
 						{
 							Check("CHAOS");
 						}
@@ -364,46 +366,46 @@ public class Chalis : UnityEngine.MonoBehaviour
 				{
 					if (user != 2 || List2[index].align == "L")
 					{
-						if (UnityEngine.GUI.Button(new UnityEngine.Rect(86f, 160f, 128f, 30f), "LAW"))
+						if (GUI.Button(new Rect(86f, 160f, 128f, 30f), "LAW"))
 						{
 							Check("LAW");
 						}
 					}
 					if (user != 2 || List2[index].align == "C")
 					{
-						if (UnityEngine.GUI.Button(new UnityEngine.Rect(426f, 160f, 128f, 30f), "CHAOS"))
+						if (GUI.Button(new Rect(426f, 160f, 128f, 30f), "CHAOS"))
 						{
 							Check("CHAOS");
 						}
 					}
 				}
-				if (UnityEngine.GUI.Button(new UnityEngine.Rect(256f, 160f, 128f, 30f), "NEUTRAL"))
+				if (GUI.Button(new Rect(256f, 160f, 128f, 30f), "NEUTRAL"))
 				{
 					Check("NEUTRAL");
 				}
-				UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 130f, 600f, 380f), message, center);
+				GUI.Label(new Rect(20f, 130f, 600f, 380f), message, center);
 				if (user == 0)
 				{
-					UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 200f, 600f, 380f), "Chalis\nLife: " + currentPV + "/ Str: " + chalisStr, center);
+					GUI.Label(new Rect(20f, 200f, 600f, 380f), "Chalis\nLife: " + currentPV + "/ Str: " + chalisStr, center);
 				}
 				else if (user == 1)
 				{
-					UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 200f, 600f, 380f), partner + "\nLife: " + currentPV + "/ Str: " + partnerStr, center);
+					GUI.Label(new Rect(20f, 200f, 600f, 380f), partner + "\nLife: " + currentPV + "/ Str: " + partnerStr, center);
 				}
 				else if (user == 2)
 				{
 					if (battle == 0)
 					{
-						UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 200f, 600f, 380f), List1[index].name + "\nLife: " + currentPV + "/ Str: " + List1[index].str, center);
+						GUI.Label(new Rect(20f, 200f, 600f, 380f), List1[index].name + "\nLife: " + currentPV + "/ Str: " + List1[index].str, center);
 					}
 					else
 					{
-						UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 200f, 600f, 380f), List2[index].name + "\nLife: " + currentPV + "/ Str: " + List2[index].str, center);
+						GUI.Label(new Rect(20f, 200f, 600f, 380f), List2[index].name + "\nLife: " + currentPV + "/ Str: " + List2[index].str, center);
 					}
 				}
 				// Switch appears only while the partner or the helper still has life; the current
 				// life is saved before the turn moves on. Update skips any fighter who is at zero.
-				if ((partnerLife > 0 || demonLife > 0) && UnityEngine.GUI.Button(new UnityEngine.Rect(256f, 240f, 128f, 30f), "Switch"))
+				if ((partnerLife > 0 || demonLife > 0) && GUI.Button(new Rect(256f, 240f, 128f, 30f), "Switch"))
 				{
 					if (user == 0)
 					{
@@ -425,26 +427,26 @@ public class Chalis : UnityEngine.MonoBehaviour
 					// which changes the ending text.
 					if (battle == 2)
 					{
-						UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 280f, 600f, 380f), partner + " has died.", centerSmall);
+						GUI.Label(new Rect(20f, 280f, 600f, 380f), partner + " has died.", centerSmall);
 						partnerDead = true;
 					}
 					else
 					{
-						UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 280f, 600f, 380f), partner + " has retreated.", centerSmall);
+						GUI.Label(new Rect(20f, 280f, 600f, 380f), partner + " has retreated.", centerSmall);
 					}
 				}
 				if (demonLife <= 0)
 				{
 					if (battle == 0)
 					{
-						UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 300f, 600f, 380f), List1[index].name + " has retreated.", centerSmall);
+						GUI.Label(new Rect(20f, 300f, 600f, 380f), List1[index].name + " has retreated.", centerSmall);
 					}
 					else
 					{
-						UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 300f, 600f, 380f), List2[index].name + " has retreated.", centerSmall);
+						GUI.Label(new Rect(20f, 300f, 600f, 380f), List2[index].name + " has retreated.", centerSmall);
 					}
 				}
-				UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 340f, 600f, 380f), "(NEUTRAL > LAW > CHAOS > NEUTRAL)", centerSmall);
+				GUI.Label(new Rect(20f, 340f, 600f, 380f), "(NEUTRAL > LAW > CHAOS > NEUTRAL)", centerSmall);
 			}
 		}
 		else if (playMode == 2)
@@ -453,15 +455,15 @@ public class Chalis : UnityEngine.MonoBehaviour
 			{
 				if (battle == 0)
 				{
-					UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 60f, 600f, 380f), "You defeated " + enemy + ". " + enemy + " will now be fused with " + List1[index].name + ".");
-					UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 160f, 600f, 380f), enemy + "\nX\n" + List1[index].name, center);
+					GUI.Label(new Rect(20f, 60f, 600f, 380f), "You defeated " + enemy + ". " + enemy + " will now be fused with " + List1[index].name + ".");
+					GUI.Label(new Rect(20f, 160f, 600f, 380f), enemy + "\nX\n" + List1[index].name, center);
 				}
 				else
 				{
-					UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 60f, 600f, 380f), "You defeated " + enemy + ". " + enemy + " will now be fused with " + List2[index].name + ".");
-					UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 160f, 600f, 380f), enemy + "\nX\n" + List2[index].name, center);
+					GUI.Label(new Rect(20f, 60f, 600f, 380f), "You defeated " + enemy + ". " + enemy + " will now be fused with " + List2[index].name + ".");
+					GUI.Label(new Rect(20f, 160f, 600f, 380f), enemy + "\nX\n" + List2[index].name, center);
 				}
-				if (UnityEngine.GUI.Button(new UnityEngine.Rect(256f, 230f, 128f, 30f), "Proceed"))
+				if (GUI.Button(new Rect(256f, 230f, 128f, 30f), "Proceed"))
 				{
 					if (battle == 0)
 					{
@@ -490,8 +492,8 @@ public class Chalis : UnityEngine.MonoBehaviour
 			}
 			else if (confirmed)
 			{
-				UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 150f, 600f, 380f), "You summoned :\n\n" + List2[index].name + "\n(Align: " + List2[index].align + ", Life: " + List2[index].hp + ", Str: " + List2[index].str + ")", center);
-				if (UnityEngine.GUI.Button(new UnityEngine.Rect(256f, 230f, 128f, 30f), "Next"))
+				GUI.Label(new Rect(20f, 150f, 600f, 380f), "You summoned :\n\n" + List2[index].name + "\n(Align: " + List2[index].align + ", Life: " + List2[index].hp + ", Str: " + List2[index].str + ")", center);
+				if (GUI.Button(new Rect(256f, 230f, 128f, 30f), "Next"))
 				{
 					playMode = 1;
 					battle++;
@@ -509,35 +511,35 @@ public class Chalis : UnityEngine.MonoBehaviour
 		{
 			if (chosenPath == 1)
 			{
-				UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 60f, 600f, 380f), "Congratulations! You stopped The End of the World and restored order to it. It will probably a boring place now though.");
+				GUI.Label(new Rect(20f, 60f, 600f, 380f), "Congratulations! You stopped The End of the World and restored order to it. It will probably a boring place now though.");
 			}
 			else if (chosenPath == 3)
 			{
-				UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 60f, 600f, 380f), "Congratulations! You stopped The End of the World and became its rightful ruler. However, you soon realised that you were too lazy to do anything about it.");
+				GUI.Label(new Rect(20f, 60f, 600f, 380f), "Congratulations! You stopped The End of the World and became its rightful ruler. However, you soon realised that you were too lazy to do anything about it.");
 			}
 			if (chosenPath == 2)
 			{
-				UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 60f, 600f, 380f), "Congratulations! You stopped The End of the World and took over it, renaming yaoiland in the process. It's not a good place to be.");
+				GUI.Label(new Rect(20f, 60f, 600f, 380f), "Congratulations! You stopped The End of the World and took over it, renaming yaoiland in the process. It's not a good place to be.");
 			}
 			if (!partnerDead)
 			{
-				UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 110f, 600f, 380f), "Whatever happened with you and " + partner + " afterwards, is a secret. \n\nThe End");
+				GUI.Label(new Rect(20f, 110f, 600f, 380f), "Whatever happened with you and " + partner + " afterwards, is a secret. \n\nThe End");
 			}
 			else
 			{
-				UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 110f, 600f, 380f), "The End");
+				GUI.Label(new Rect(20f, 110f, 600f, 380f), "The End");
 			}
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect(30f, 170f, 128f, 30f), "Replay"))
+			if (GUI.Button(new Rect(30f, 170f, 128f, 30f), "Replay"))
 			{
-				UnityEngine.Application.LoadLevel("Main");
+				Application.LoadLevel("Main");
 			}
 		}
 		else if (playMode == 5)
 		{
-			UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 60f, 600f, 380f), "You have died.\n\nTheEnd");
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect(30f, 170f, 128f, 30f), "Replay"))
+			GUI.Label(new Rect(20f, 60f, 600f, 380f), "You have died.\n\nTheEnd");
+			if (GUI.Button(new Rect(30f, 170f, 128f, 30f), "Replay"))
 			{
-				UnityEngine.Application.LoadLevel("Main");
+				Application.LoadLevel("Main");
 			}
 		}
 	}
@@ -549,7 +551,7 @@ public class Chalis : UnityEngine.MonoBehaviour
 
 	public virtual void Check(string attack)
 	{
-		int num = UnityEngine.Random.Range(0, 3);
+		int num = Random.Range(0, 3);
 		// The foe's stance is even odds across the three. The rules are NEUTRAL beats LAW, LAW
 		// beats CHAOS, and CHAOS beats NEUTRAL. A draw hurts both sides by half strength, rounded
 		// down, e.g. strength 13 gives 6.

@@ -1,7 +1,9 @@
+using UnityEngine;
+
 [System.Serializable]
-public class Dio : UnityEngine.MonoBehaviour
+public class Dio : MonoBehaviour
 {
-	public UnityEngine.GUIStyle reiStyle;
+	public GUIStyle reiStyle;
 
 	private bool playMode;
 
@@ -48,7 +50,7 @@ public class Dio : UnityEngine.MonoBehaviour
 			}
 		}
 		// The round ends 60 seconds after the Next press that set dioTime.
-		if (battleMode == 1 && !(UnityEngine.Time.time - dioTime <= 60f))
+		if (battleMode == 1 && !(Time.time - dioTime <= 60f))
 		{
 			EndGame();
 		}
@@ -56,23 +58,23 @@ public class Dio : UnityEngine.MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		UnityEngine.GUI.Box(new UnityEngine.Rect(0f, 0f, 640f, 25f), "FE4 THREAD DATING SIM Only. 8D");
-		UnityEngine.GUI.Box(new UnityEngine.Rect(0f, 30f, 640f, 350f), "Dio");
+		GUI.Box(new Rect(0f, 0f, 640f, 25f), "FE4 THREAD DATING SIM Only. 8D");
+		GUI.Box(new Rect(0f, 30f, 640f, 350f), "Dio");
 		if (playMode)
 		{
 			if (battleMode == 0)
 			{
-				UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 60f, 600f, 380f), "You are Dio. Inject cocaine into as many people as possible.");
-				if (UnityEngine.GUI.Button(new UnityEngine.Rect(30f, 90f, 128f, 30f), "Next"))
+				GUI.Label(new Rect(20f, 60f, 600f, 380f), "You are Dio. Inject cocaine into as many people as possible.");
+				if (GUI.Button(new Rect(30f, 90f, 128f, 30f), "Next"))
 				{
-					dioTime = UnityEngine.Time.time;
+					dioTime = Time.time;
 					battleMode++;
 				}
 			}
 			else if (battleMode == 1)
 			{
-				UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 140f, 600f, 380f), dioList[index] + " - " + dioDamage + "/" + dioHP[index], reiStyle);
-				if (UnityEngine.GUI.Button(new UnityEngine.Rect(239f, 90f, 162f, 30f), dioString) && dioActive)
+				GUI.Label(new Rect(20f, 140f, 600f, 380f), dioList[index] + " - " + dioDamage + "/" + dioHP[index], reiStyle);
+				if (GUI.Button(new Rect(239f, 90f, 162f, 30f), dioString) && dioActive)
 				{
 					StartCoroutine(DioCheck());
 				}
@@ -82,19 +84,19 @@ public class Dio : UnityEngine.MonoBehaviour
 		{
 			if (dioWin)
 			{
-				UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 60f, 600f, 380f), "Congratulations! You drugged everyone! God knows what will happen to them...\n\nThe End");
+				GUI.Label(new Rect(20f, 60f, 600f, 380f), "Congratulations! You drugged everyone! God knows what will happen to them...\n\nThe End");
 			}
 			else if (index == 0)
 			{
-				UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 60f, 600f, 380f), "Nothing to see here...\n\nThe End");
+				GUI.Label(new Rect(20f, 60f, 600f, 380f), "Nothing to see here...\n\nThe End");
 			}
 			else
 			{
-				UnityEngine.GUI.Label(new UnityEngine.Rect(20f, 60f, 600f, 380f), "Oh no! The moderators are here! You must escape and leave your " + index + " poor victim(s) there!\n\nThe End");
+				GUI.Label(new Rect(20f, 60f, 600f, 380f), "Oh no! The moderators are here! You must escape and leave your " + index + " poor victim(s) there!\n\nThe End");
 			}
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect(30f, 170f, 128f, 30f), "Replay"))
+			if (GUI.Button(new Rect(30f, 170f, 128f, 30f), "Replay"))
 			{
-				UnityEngine.Application.LoadLevel("Main");
+				Application.LoadLevel("Main");
 			}
 		}
 	}
@@ -118,7 +120,7 @@ public class Dio : UnityEngine.MonoBehaviour
 			EndGame();
 			dioWin = true;
 		}
-		yield return new UnityEngine.WaitForSeconds(0.32f);
+		yield return new WaitForSeconds(0.32f);
 		// The next target is only picked after the pause, so a finished target shows full damage
 		// for a moment first.
 		if (dioDamage == dioHP[index])
