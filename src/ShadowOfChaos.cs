@@ -45,17 +45,14 @@ public class ShadowOfChaos : MonoBehaviour {
 		if(socDay == 1) 
 			socQuitI = 0;
 		else if(socDay == 2 && socFirstAnswer && socLover == "Olivia") {
-			if(socLover == "Olivia") {
-				// Only the Olivia route on day 2 after a "No." answer jumps to scene 60 once a
-				// third quit line is reached; socEndingGo keeps the jump from repeating.
-				if(socQuitI == 2 && socEndingGo == false) {
-					socMenuType = 4;
-					socQuitI = 3;
-					index = 60;
-					socEndingGo = true;
-				}
+			// Only the Olivia route on day 2 after a "No." answer jumps to scene 60 once a
+			// third quit line is reached; socEndingGo keeps the jump from repeating.
+			if(socQuitI == 2 && socEndingGo == false) {
+				socMenuType = 4;
+				socQuitI = 3;
+				index = 60;
+				socEndingGo = true;
 			}
-				
 		} else if(socQuitI > 2) 
 			socQuitI = 2;
 		
